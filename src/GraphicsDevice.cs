@@ -3,6 +3,26 @@ using System.Runtime.InteropServices;
 namespace GaldeNex;
 
 /// <summary>
+/// The control's event source, with the IID that the event provider's Init looks up. The sink
+/// helper implements no method, so none is declared: the control raises no events.
+/// </summary>
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+[System.Runtime.InteropServices.Guid("1FA8288F-F028-42BB-9BE2-4D0A8A609B89")]
+public interface __GraphicsDevice
+{
+}
+
+/// <summary>
+/// The managed face of the __GraphicsDevice events, bound to its source and to the provider that
+/// connects them.
+/// </summary>
+[System.Runtime.InteropServices.ComEventInterface(typeof(__GraphicsDevice), typeof(__GraphicsDevice_EventProvider))]
+public interface __GraphicsDevice_Event
+{
+}
+
+/// <summary>
 /// FHidden keeps this helper out of type-library browsers. ClassInterfaceType.None means COM sees
 /// only the __GraphicsDevice sink interface it implements, not a generated class interface.
 /// </summary>
@@ -63,9 +83,19 @@ internal sealed class __GraphicsDevice_EventProvider : __GraphicsDevice_Event, S
     this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) obj;
   }
 
+  ~__GraphicsDevice_EventProvider() => this.Teardown();
+
+  private void Teardown() {
+    if (this.m_ConnectionPoint == null)
+      return;
+    foreach (__GraphicsDevice_SinkHelper helper in this.m_aEventSinkHelpers)
+      this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+    System.Runtime.InteropServices.Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+  }
+
   public void Dispose()
   {
-    this.Finalize();
+    this.Teardown();
     // Keeps the runtime from queuing this object for finalization after Dispose has already torn
     // it down.
     System.GC.SuppressFinalize((object) this);
@@ -146,6 +176,17 @@ public interface _GraphicsDevice
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
   void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+}
+
+/// <summary>
+/// The coclass interface, with the IID of the default interface _GraphicsDevice, so that callers
+/// can write new GraphicsDevice() and get a GraphicsDeviceClass.
+/// </summary>
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("0A898677-E424-414A-8DD0-D70BD52A9738")]
+[System.Runtime.InteropServices.CoClass(typeof(GraphicsDeviceClass))]
+public interface GraphicsDevice : _GraphicsDevice, __GraphicsDevice_Event
+{
 }
 
 /// <summary>
