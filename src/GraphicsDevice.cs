@@ -287,7 +287,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027079)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_Connector([In] [Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] ref object p0);
+  void set_Connector([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] ref object p0);
 
   /// <summary>
   /// DeviceName is write-only and crosses as a BSTR.
@@ -295,7 +295,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027078)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_DeviceName([In] [Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string p0);
+  void set_DeviceName([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string p0);
 
   [System.Runtime.InteropServices.DispId(1610809354)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
