@@ -1,4 +1,3 @@
-using GaldeNex;
 using Xunit;
 
 namespace GaldeNex.Tests;
