@@ -48,30 +48,30 @@ internal sealed class __GraphicsDevice_EventProvider : __GraphicsDevice_Event, S
   private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
   private void Init() {
-    System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
+    System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP;
     // The IID of the event source interface, in Guid(byte[]) layout. It must match the source
     // interface the control exposes, or no connection point is found.
     System.Guid guid = new System.Guid(new byte[16] {
-  (byte) 143,
-  (byte) 40,
-  (byte) 168,
-  (byte) 31,
-  (byte) 40,
-  (byte) 240,
-  (byte) 187,
-  (byte) 66,
-  (byte) 155,
-  (byte) 226,
-  (byte) 77,
-  (byte) 10,
-  (byte) 138,
-  (byte) 96,
-  (byte) 155,
-  (byte) 137 });
+  143,
+  40,
+  168,
+  31,
+  40,
+  240,
+  187,
+  66,
+  155,
+  226,
+  77,
+  10,
+  138,
+  96,
+  155,
+  137 });
     // A failed lookup comes back as an HRESULT, which surfaces here as a COMException rather than
     // a null ppCP.
     this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-    this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) ppCP;
+    this.m_ConnectionPoint = ppCP;
     // The list starts empty on every Init, so running Init again drops any helpers held before.
     this.m_aEventSinkHelpers = new System.Collections.ArrayList();
   }
@@ -90,7 +90,7 @@ internal sealed class __GraphicsDevice_EventProvider : __GraphicsDevice_Event, S
       return;
     foreach (__GraphicsDevice_SinkHelper helper in this.m_aEventSinkHelpers)
       this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-    System.Runtime.InteropServices.Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
   }
 
   public void Dispose()
@@ -98,7 +98,7 @@ internal sealed class __GraphicsDevice_EventProvider : __GraphicsDevice_Event, S
     this.Teardown();
     // Keeps the runtime from queuing this object for finalization after Dispose has already torn
     // it down.
-    System.GC.SuppressFinalize((object) this);
+    System.GC.SuppressFinalize(this);
   }
 }
 
