@@ -109,7 +109,7 @@ internal sealed class __GraphicsDevice_EventProvider : __GraphicsDevice_Event, S
 /// </summary>
 [System.Runtime.InteropServices.ComImport]
 [System.Runtime.InteropServices.ComConversionLoss]
-[System.Runtime.InteropServices.TypeLibType((short) 4304)]
+[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 [System.Runtime.InteropServices.Guid("0A898677-E424-414A-8DD0-D70BD52A9738")]
 public interface _GraphicsDevice
 {
@@ -195,9 +195,9 @@ public interface GraphicsDevice : _GraphicsDevice, __GraphicsDevice_Event
 /// </summary>
 [System.Runtime.InteropServices.ComImport]
 [System.Runtime.InteropServices.Guid("A3B385A8-BD93-4FB8-AB30-FDDE9320E0B0")]
-[System.Runtime.InteropServices.TypeLibType((short) 32)]
+[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
 [System.Runtime.InteropServices.ComSourceInterfaces("GaldeNex.__GraphicsDevice\0\0")]
-[System.Runtime.InteropServices.ClassInterface((short) 0)]
+[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDevice_Event
 {
   /// <summary>
@@ -264,7 +264,7 @@ public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDe
 /// </summary>
 [System.Runtime.InteropServices.ComImport]
 [System.Runtime.InteropServices.ComConversionLoss]
-[System.Runtime.InteropServices.TypeLibType((short) 16)]
+[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 [System.Runtime.InteropServices.Guid("C0CC0307-8E07-440E-971D-77ECD3AC6E99")]
 public interface GraphicsDevice___v0
 {
