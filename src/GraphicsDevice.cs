@@ -142,7 +142,7 @@ public interface _GraphicsDevice
   [System.Runtime.InteropServices.DispId(1745027087)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027086)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -153,7 +153,7 @@ public interface _GraphicsDevice
   [System.Runtime.InteropServices.DispId(1745027086)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027085)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -164,7 +164,7 @@ public interface _GraphicsDevice
   [System.Runtime.InteropServices.DispId(1745027085)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027084)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -175,7 +175,7 @@ public interface _GraphicsDevice
   [System.Runtime.InteropServices.DispId(1745027084)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 }
 
 /// <summary>
@@ -221,7 +221,7 @@ public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDe
   [System.Runtime.InteropServices.DispId(1745027087)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  public virtual extern void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  public virtual extern void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027086)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -232,7 +232,7 @@ public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDe
   [System.Runtime.InteropServices.DispId(1745027086)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  public virtual extern void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  public virtual extern void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027085)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -243,7 +243,7 @@ public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDe
   [System.Runtime.InteropServices.DispId(1745027085)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  public virtual extern void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  public virtual extern void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027084)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -254,7 +254,7 @@ public class GraphicsDeviceClass : _GraphicsDevice, GraphicsDevice, __GraphicsDe
   [System.Runtime.InteropServices.DispId(1745027084)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  public virtual extern void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  public virtual extern void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 }
 
 /// <summary>
@@ -287,7 +287,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027079)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_Connector([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] ref object p0);
+  void set_Connector([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] ref object connector);
 
   /// <summary>
   /// DeviceName is write-only and crosses as a BSTR.
@@ -295,7 +295,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027078)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_DeviceName([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string p0);
+  void set_DeviceName([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string deviceName);
 
   [System.Runtime.InteropServices.DispId(1610809354)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -314,7 +314,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027087)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_BackColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027086)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -325,7 +325,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027086)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_BorderColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027085)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -336,7 +336,7 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027085)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_FillColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 
   [System.Runtime.InteropServices.DispId(1745027084)]
   [return: System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
@@ -347,5 +347,5 @@ public interface GraphicsDevice___v0
   [System.Runtime.InteropServices.DispId(1745027084)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
   [System.Runtime.CompilerServices.SpecialName]
-  void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint p0);
+  void set_ForeColor([In] [Out] [System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")] ref uint color);
 }
